@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RotateObject : MonoBehaviour {
+
+    bool coRoutineOnce,RotateLeft;
+    
+}
