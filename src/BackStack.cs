@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class BackStack
+{
+    public static Stack<GameObject> stack = new Stack<GameObject>();
+}
