@@ -31,9 +31,9 @@ namespace UnityEngine
             clone.name = original.name + "(Clone)";
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            foreach (Object copy in map.Values)
+            foreach (Component copy in map.Values.OfType<Component>())
             {
-                for (Type type = copy.GetType(); type != typeof(Component) && copy is Component; type = type.BaseType)
+                for (Type type = copy.GetType(); type != typeof(Component); type = type.BaseType)
                 {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
