@@ -5,7 +5,7 @@ public class MainMenu3D : MonoBehaviour
 {
     public GameObject AnotherCar;
     private GameObject Menu;
-    private bool isCollison;
+    private bool isCollision;
 
     // Use this for initialization
     void Start()
@@ -23,16 +23,16 @@ public class MainMenu3D : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        if (!isCollison)
+        if (!isCollision)
         {
-            isCollison = true;
+            isCollision = true;
             gameObject.GetComponent<RCC_AICarController>().enabled = false;
             gameObject.GetComponent<RCC_CarControllerV3>().minEngineSoundPitch = 0.35f;
-            StartCoroutine(StartCamraRotation());
+            StartCoroutine(StartCameraRotation());
         }
     }
 
-    IEnumerator StartCamraRotation()
+    IEnumerator StartCameraRotation()
     {
         yield return new WaitForSeconds(3);
         Camera.main.GetComponent<SmoothFollowMainMenu>().switchTarget();

@@ -34,19 +34,19 @@ public class ProbesDamage : MonoBehaviour
             }
             else if (gameObject.tag == "WoodBox")
             {
-                StartCoroutine(BoX_BreakingEffect());
+                StartCoroutine(Box_BreakingEffect());
                 StartCoroutine(Disable_Box_piece());
             }
             StartCoroutine(CollisionEnable());
         }
     }
 
-    IEnumerator BoX_BreakingEffect()
+    IEnumerator Box_BreakingEffect()
     {
         yield return new WaitForSeconds(0.2f);
         transform.GetChild(1).gameObject.SetActive(false);
         transform.GetChild(0).gameObject.SetActive(true);
-        StopCoroutine(BoX_BreakingEffect());
+        StopCoroutine(Box_BreakingEffect());
     }
 
     IEnumerator HideGameObject()
