@@ -6,6 +6,8 @@ using UnityEngine;
 
 public static class Host
 {
+    public const int FramesPerSecond = 30;
+
     public static void Main(string[] args)
     {
         Scenes.Load(args.Length > 0 ? args[0] : Constant.HomeScreen);
@@ -33,12 +35,12 @@ public static class Host
                     break;
                 case "key":
                     Engine.keyDown = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
-                    Engine.Frame(1f / 30f);
+                    Engine.Frame(1f / FramesPerSecond);
                     break;
                 case "wait":
-                    for (int i = (int)Math.Round(double.Parse(words[1]) * 30); i > 0; i--)
+                    for (int i = (int)Math.Round(double.Parse(words[1]) * FramesPerSecond); i > 0; i--)
                     {
-                        Engine.Frame(1f / 30f);
+                        Engine.Frame(1f / FramesPerSecond);
                     }
                     break;
                 case "hit":

@@ -20,7 +20,7 @@ public static class Scenes
         {
             MainMenu();
         }
-        Engine.Frame(1f / 30f);
+        Engine.Frame(1f / Host.FramesPerSecond);
     }
 
     static GameObject Child(string name, GameObject parent, params Type[] components)
